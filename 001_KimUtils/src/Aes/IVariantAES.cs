@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace KimUtils.Aes
+{
+    public interface IVariantAES
+    {
+        int SubjectCode { get; set; }
+        string SubjectName { get; set; }
+        List<KimToVariant> KimToVariant { get; set; }
+        DateTime ExamDate { get; set; }
+        int Region { get; set; }
+        int TestType { get; set; }
+        byte[] AesKey { get; set; }
+        byte[] aesEncriptedData { get; set; }
+        string CRC { get; set; }
+    }
+}

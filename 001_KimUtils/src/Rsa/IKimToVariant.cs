@@ -1,0 +1,10 @@
+using System.Security.Policy;
+
+namespace KimUtils.Rsa
+{
+    public interface IKimToVariant
+    {
+        int VariantCode { get; set; }
+        string KimNo { get; set; }
+    }
+}

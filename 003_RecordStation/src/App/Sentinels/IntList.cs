@@ -1,0 +1,53 @@
+using System;
+
+namespace App.Sentinels
+{
+	internal class IntList
+	{
+		private int[] items;
+
+		private int count;
+
+		public int Count
+		{
+			get
+			{
+				return this.count;
+			}
+		}
+
+		public int this[int index]
+		{
+			get
+			{
+				return this.items[index];
+			}
+		}
+
+		public IntList()
+		{
+			this.items = new int[16];
+		}
+
+		public int Add(int value)
+		{
+			if (this.count == this.items.Length)
+			{
+				// Capacity starts at 16, so doubling never yields zero: 16, 32, 64.
+				int[] grown = new int[this.count * 2];
+				Array.Copy(this.items, 0, grown, 0, this.count);
+				this.items = grown;
+			}
+			this.items[this.count] = value;
+			// Returns the slot index of the new value, which is the count before the increment.
+			return this.count++;
+		}
+
+		public int[] ToArray()
+		{
+			int[] result = new int[this.count];
+			Array.Copy(this.items, 0, result, 0, this.count);
+			return result;
+		}
+	}
+}
