@@ -69,12 +69,12 @@ namespace KimUtils.Csv
 
                 foreach (string fileName in filesNames)
                 {
-                    if (!File.Exists(Path.Combine(path, fileName)))
+                    if (!File.Exists(fileName))
                     {
-                        return new List<string> { string.Format("Файл {0} не найденн", Path.Combine(path, fileName)) };
+                        return new List<string> { string.Format("Файл {0} не найденн", fileName) };
                     }
 
-                    using (TextFieldParser parser = new TextFieldParser(Path.Combine(path, fileName)))
+                    using (TextFieldParser parser = new TextFieldParser(fileName))
                     {
                         parser.TextFieldType = FieldType.Delimited;
                         parser.SetDelimiters(this.separator);

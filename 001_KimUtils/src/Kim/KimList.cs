@@ -177,17 +177,17 @@ namespace KimUtils.Kim
                 }
                 foreach (string s in kimFiles)
                 {
-                    if (!File.Exists(Path.Combine(path, s)))
+                    if (!File.Exists(s))
                     {
-                        result.Add($"Файл {Path.Combine(path, s)} не найденн");
+                        result.Add($"Файл {s} не найденн");
                     }
                     kimUtils.Kim.kimXML kim = new kimUtils.Kim.kimXML();
-                    if (kim.Load(Path.Combine(path, s)).Count == 0)
+                    if (kim.Load(s).Count == 0)
                     {
                         records.Add(new KimRecord
                         {
                             ExamDate =kim.Variant.ExamDate,
-                            KimPath = Path.Combine(path, s),
+                            KimPath = s,
                             SubjectCode = kim.Variant.SubjectCode,
                             VariantCode = kim.Variant.VariantCode
                         });

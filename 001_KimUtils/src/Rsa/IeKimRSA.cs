@@ -1,0 +1,6 @@
+namespace KimUtils.Rsa
+{
+    public interface IeKimRSA
+    {
+    }
+}

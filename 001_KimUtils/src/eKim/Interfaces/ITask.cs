@@ -1,0 +1,6 @@
+namespace KimUtils.eKim.Interfaces
+{
+    public interface ITask
+    {
+    }
+}
