@@ -1,4 +1,4 @@
-using PeldaDorUtils.Digest.Enumerators;
+using MFtcUtils.Digest.Enumerators;
 
 namespace BellaRix
 {

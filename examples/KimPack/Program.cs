@@ -22,6 +22,8 @@ namespace KimPack
                 Console.WriteLine("usage: KimPack.exe <CSV bindings folder> <variant XML file> <region>");
                 return 2;
             }
+            Console.WriteLine("configuration: mode {0}, project {1} ({2}), version {3}, release {4}", BellaRix.Configuration.Mode,
+                BellaRix.Configuration.LibProjectCode, BellaRix.Configuration.ProjectType, BellaRix.Configuration.ProjectVersion, BellaRix.Configuration.ReleaseVersion);
             int region = int.Parse(args[2]);
             string xmlPath = Path.GetFullPath(args[1]);
 

@@ -7,18 +7,10 @@ using System.Windows.Forms;
 
 
 using DevExpress.XtraEditors;
-using DevExpress.Utils;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-using KASYS;
-using VpSdk;
 using RecordStation.Panels;
 using RecordStation.Classes;
-using RecordStation.DBModel;
 using NLog;
-using RecordStation.Crypto;
-using RecordStation.Vidicam.DirectShow;
 
 namespace RecordStation
 {
@@ -49,5 +41,55 @@ namespace RecordStation
 
         private ExamTypePanel examTypePanel;
         #endregion
+
+        public MainForm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Shows the record panel of the chosen exam type in place of the choice.
+        /// </summary>
+        private void ShowRecordPanel(Control recordPanel)
+        {
+            examTypePanel.Visible = false;
+            recordPanel.Visible = true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.examTypePanel = new RecordStation.Panels.ExamTypePanel();
+            this.recordOralPanel = new RecordStation.OralRecordPanel();
+            this.recordOralPanelGia = new RecordStation.OralRecordPanelGia9();
+            this.SuspendLayout();
+            // 
+            // examTypePanel
+            // 
+            this.examTypePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.examTypePanel.Name = "examTypePanel";
+            this.examTypePanel.OnFinalInterviewSelected = () => this.ShowRecordPanel(this.recordOralPanel);
+            this.examTypePanel.OnGia9Selected = () => this.ShowRecordPanel(this.recordOralPanelGia);
+            // 
+            // recordOralPanel
+            // 
+            this.recordOralPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.recordOralPanel.Name = "recordOralPanel";
+            this.recordOralPanel.Visible = false;
+            // 
+            // recordOralPanelGia
+            // 
+            this.recordOralPanelGia.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.recordOralPanelGia.Name = "recordOralPanelGia";
+            this.recordOralPanelGia.Visible = false;
+            // 
+            // MainForm
+            // 
+            this.ClientSize = new System.Drawing.Size(1024, 768);
+            this.Controls.Add(this.examTypePanel);
+            this.Controls.Add(this.recordOralPanel);
+            this.Controls.Add(this.recordOralPanelGia);
+            this.Name = "MainForm";
+            this.ResumeLayout(false);
+        }
     }
 }

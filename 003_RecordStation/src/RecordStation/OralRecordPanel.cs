@@ -151,6 +151,11 @@ namespace RecordStation
         private SimpleButton btnEndExam;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
         
+        public OralRecordPanel()
+        {
+            iOralManager = new RecordStation.Classes.Manager.OralManagerIs();
+        }
+        
         /// <summary>
         /// Read straight from the manager, so reading it before iOralManager is assigned throws
         /// NullReferenceException.

@@ -74,6 +74,11 @@ namespace RecordStation
         
         #endregion
         
+        public OralRecordPanelGia9()
+        {
+            iOralManager = new RecordStation.Classes.Manager.OralManagerGia9();
+        }
+        
         #region Свойства.
         
         /// <summary>

@@ -36,5 +36,13 @@ namespace RecordStation
         /// </summary>
         public WaveFormat WaveFormat => m_Recorder.WaveFormat;
         public string RecordPath => m_RecordPath;
+
+        /// <summary>
+        /// Clears what the recorder holds for the previous participant: its level indicator.
+        /// </summary>
+        public void ReSetCollections()
+        {
+            indicator = 0;
+        }
     }
 }

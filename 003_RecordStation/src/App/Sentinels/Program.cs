@@ -42,5 +42,21 @@ namespace App.Sentinels
                 }
             }
         }
+
+        private static void RunApplication()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new RecordStation.MainForm());
+        }
+
+        private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            logger.Fatal(e.ExceptionObject as Exception, "Unhandled exception: {0}", e.ExceptionObject);
+        }
+
+        private static void OnThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            logger.Error(e.Exception, "Unhandled exception on the UI thread");
+        }
     }
 }

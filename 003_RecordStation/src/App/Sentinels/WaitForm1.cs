@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace App.Sentinels
@@ -15,6 +16,8 @@ namespace App.Sentinels
         /// Built again on every read by ConcatLog.
         /// </summary>
         public string Log => ConcatLog();
+
+        private string ConcatLog() => string.Join(Environment.NewLine, LogTexts);
     }
     
     internal partial class LogBuffer
@@ -28,5 +31,7 @@ namespace App.Sentinels
         private static List<string> LogTexts = new List<string>();
         
         public string Log => ConcatLog();
+
+        private string ConcatLog() => string.Join(Environment.NewLine, LogTexts);
     }
 }

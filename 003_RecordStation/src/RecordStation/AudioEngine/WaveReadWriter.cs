@@ -124,5 +124,23 @@ namespace RecordStation.AudioEngine
         }
 
         #endregion
+
+        #region 重写方法
+
+        /// <summary>
+        /// Reads sample bytes from the current position, never past the end of the data chunk.
+        /// </summary>
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            lock (_repositionLock)
+            {
+                long remaining = Length - Position;
+                if (remaining <= 0)
+                    return 0;
+                return _writeStream.Read(buffer, offset, (int)Math.Min(count, remaining));
+            }
+        }
+
+        #endregion
     }
 }

@@ -1,7 +1,5 @@
-using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using App.Sentinels;

@@ -55,6 +55,16 @@ namespace RecordStation.Panels
             set { onNewParticipant = value; }
         }
         
+        private void btn_examend_ItemClick(object sender, System.EventArgs e)
+        {
+            onExitExam?.Invoke();
+        }
+        
+        private void btn_examnew_ItemClick(object sender, System.EventArgs e)
+        {
+            onNewParticipant?.Invoke();
+        }
+        
         #endregion
     }
 }

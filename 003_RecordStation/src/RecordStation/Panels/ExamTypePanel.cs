@@ -83,6 +83,31 @@ namespace RecordStation.Panels
             set { _OnTrainingTest11Selected = value; }
         }
         
+        private void tileItemFinalInterview_ItemClick(object sender, EventArgs e)
+        {
+            _OnFinalInterviewSelected?.Invoke();
+        }
+        
+        private void tileItemGia9_ItemClick(object sender, EventArgs e)
+        {
+            _OnGia9Selected?.Invoke();
+        }
+        
+        private void tileItemGia11_ItemClick(object sender, EventArgs e)
+        {
+            _OnGia11Selected?.Invoke();
+        }
+        
+        private void tileItemTrainingTest9_ItemClick(object sender, EventArgs e)
+        {
+            _OnTrainingTest9Selected?.Invoke();
+        }
+        
+        private void tileItemTrainingTest11_ItemClick(object sender, EventArgs e)
+        {
+            _OnTrainingTest11Selected?.Invoke();
+        }
+        
         #endregion
     }
 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using NAudio.CoreAudioApi;
 using RecordStation.AudioEngine;
 using RecordStation.Classes.Model;
-using RecordStation.Classes.Util;
 
 namespace RecordStation.Classes.Manager
 {
@@ -87,6 +86,16 @@ namespace RecordStation.Classes.Manager
         ///     If all are ready and set for normal running state
         /// </summary>
         public bool OnAir { get; set; }
+
+        /// <summary>
+        ///     Creates the recorders; no audio device is opened here
+        /// </summary>
+        protected BaseManager()
+        {
+            BackgroundRecorder = new Recorder();
+            TestAndKimRecorder = new Recorder();
+            ParticipantRecorder = new Recorder();
+        }
     }
 
     #endregion

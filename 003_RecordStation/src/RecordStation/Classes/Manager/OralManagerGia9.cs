@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Timers;
 using RecordStation.Classes.Model;
-using RecordStation.Classes.Util;
 
 namespace RecordStation.Classes.Manager
 {
@@ -111,7 +110,7 @@ namespace RecordStation.Classes.Manager
         /// </summary>
         public bool ParticipantRecorderOnAir
         {
-            get { return ParticipantRecorder.IsOnAir; }
+            get { return ParticipantRecorder.OnAir; }
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using RecordStation.Classes.Model;
-using RecordStation.Classes.Util;
 using SearchOption = System.IO.SearchOption;
 
 namespace RecordStation.Classes.Manager

@@ -1,7 +1,6 @@
 using KimUtils.Aes;
 using System;
 using System.Collections.Generic;
-using RecordStation.Classes.Definitions;
 using RecordStation.Interfaces;
 using ProtoBuf;
 using KimUtils;

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using RecordStation.Classes.Definitions;
-using RecordStation.Classes.Enums;
 using RecordStation.Interfaces;
 using ProtoBuf;
 using KimUtils;
-using KimUtils.KimTemplate;
-using RecordStation.Classes.Support;
 using NLog;
 
 namespace RecordStation.Classes.Model

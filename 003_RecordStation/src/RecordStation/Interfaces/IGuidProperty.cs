@@ -1,0 +1,9 @@
+using System;
+
+namespace RecordStation.Interfaces
+{
+    public interface IGuidProperty
+    {
+        Guid GUID { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace RecordStation.Panels.Common
+{
+    public class SystemTimer : UserControl
+    {
+    }
+}

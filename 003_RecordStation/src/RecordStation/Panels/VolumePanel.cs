@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace RecordStation.Panels
+{
+    public class VolumePanel : UserControl
+    {
+    }
+}
