@@ -51,7 +51,7 @@ namespace App.Sentinels
 
         private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            logger.Fatal(e.ExceptionObject as Exception, "Unhandled exception: {0}", e.ExceptionObject);
+            logger.Fatal(e.ExceptionObject as Exception, "Unhandled exception");
         }
 
         private static void OnThreadException(object sender, ThreadExceptionEventArgs e)
