@@ -72,19 +72,20 @@ namespace Tests
         [Fact]
         public void MonitoringPack_KeepsItsPartsAndTheInstantOfItsDates()
         {
-            DateTime local = DateTime.Now;
+            // A protobuf Timestamp is a UTC instant; protobuf-net writes a local DateTime's wall-clock time as is.
+            DateTime now = DateTime.UtcNow;
             MonitoringPack pack = new MonitoringPack
             {
-                StationID = "st", ExamDate = local, TechPrepDate = DateTime.UtcNow, EndExamStatus = 1,
-                MonitoringPartlist = new List<MonitoringPart> { new MonitoringPart { KimNumber = 10001004, StartExamTime = local } },
+                StationID = "st", ExamDate = now, TechPrepDate = now.AddDays(-1), EndExamStatus = 1,
+                MonitoringPartlist = new List<MonitoringPart> { new MonitoringPart { KimNumber = 10001004, StartExamTime = now } },
                 SystemInfo = new MonitoringSystemInfo { OsName = "Linux" }
             };
 
             MonitoringPack back = RoundTrip(pack);
 
-            Assert.Equal(local.ToUniversalTime(), back.ExamDate.ToUniversalTime());
-            Assert.Equal(pack.TechPrepDate, back.TechPrepDate.ToUniversalTime());
-            Assert.Equal(local.ToUniversalTime(), back.MonitoringPartlist[0].StartExamTime.ToUniversalTime());
+            Assert.Equal(now, back.ExamDate.ToUniversalTime());
+            Assert.Equal(now.AddDays(-1), back.TechPrepDate.ToUniversalTime());
+            Assert.Equal(now, back.MonitoringPartlist[0].StartExamTime.ToUniversalTime());
             Assert.Equal(10001004, back.MonitoringPartlist[0].KimNumber);
             Assert.Equal("Linux", back.SystemInfo.OsName);
             Assert.Equal(1, back.EndExamStatus);

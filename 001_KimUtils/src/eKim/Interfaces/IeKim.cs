@@ -4,6 +4,6 @@ namespace KimUtils.eKim.Interfaces
 {
     public interface IeKim
     {
-        List<Variant> Variant { get; set; }
+        List<Variant> Variant { get; }
     }
 }
