@@ -28,35 +28,40 @@ namespace KimPack
             string xmlPath = Path.GetFullPath(args[1]);
 
             CsvList bindings = new CsvList();
-            int errors = Print("bindings", bindings.Load(args[0]));
+            bool rowsRefused = Failed("bindings", bindings.Load(args[0]));
             KimUtils.Kim.Kim kim = new KimUtils.Kim.Kim();
-            errors += Print("paper", kim.Load(xmlPath));
-            errors += Print("paper files", kim.CheckKimFiles());
+            Failed("paper", kim.Load(xmlPath));
+            Failed("paper files", kim.CheckKimFiles());
 
             Variant variant = new Variant();
-            errors += Print("conversion", KimToEKim.convertToEKim(kim, ref variant, Path.GetDirectoryName(xmlPath)));
             EKimAES pack = new EKimAES();
-            errors += Print("encryption", pack.Encript(new EKim(new List<Variant> { variant }), bindings, region, kim.Variant.SubjectCode.ToString()));
             string packPath = Path.ChangeExtension(xmlPath, ".pack");
-            errors += Print("saving", pack.Save(packPath));
+            if (Failed("conversion", KimToEKim.convertToEKim(kim, ref variant, Path.GetDirectoryName(xmlPath)))
+                || Failed("encryption", pack.Encript(new EKim(new List<Variant> { variant }), bindings, region, kim.Variant.SubjectCode.ToString()))
+                || Failed("saving", pack.Save(packPath)))
+            {
+                return 1;
+            }
 
             EKimAES loaded = new EKimAES(pack.privateKey);
-            errors += Print("loading", loaded.Load(packPath));
             EKim paper = new EKim();
-            errors += Print("decryption", loaded.Decrypt(ref paper));
+            if (Failed("loading", loaded.Load(packPath)) || Failed("decryption", loaded.Decrypt(ref paper)))
+            {
+                return 1;
+            }
             Console.WriteLine("pack: " + packPath);
             Console.WriteLine("variants: " + paper);
             Console.WriteLine("KIM numbers of region " + region + ": " + string.Join(", ", loaded.kimAes.KimToVariant.Select(r => r.KimNo)));
-            return errors == 0 ? 0 : 1;
+            return rowsRefused ? 1 : 0;
         }
 
-        private static int Print(string step, List<string> errors)
+        private static bool Failed(string step, List<string> errors)
         {
             foreach (string error in errors)
             {
                 Console.WriteLine(step + ": " + error.Trim());
             }
-            return errors.Count;
+            return errors.Count > 0;
         }
     }
 }
