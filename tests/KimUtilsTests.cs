@@ -235,6 +235,10 @@ namespace Tests
 
             loaded.kimAes.Region = 50;
             Assert.Equal(new[] { "Не верная контрольная сумма." }, loaded.Decrypt(ref paper));
+
+            AesHelper aes = new AesHelper();
+            aes.GenerateKey();
+            Assert.Equal(new byte[] { 1, 2, 3 }, aes.Decrypt(aes.Encrypt(new byte[] { 1, 2, 3 })));
         }
 
         [Fact]
@@ -270,10 +274,17 @@ namespace Tests
             loaded.kimRsa.SubjectCode = 9;
             Assert.Equal(new[] { "Не верная контрольная сумма." }, loaded.Decript(ref back));
             Assert.Equal(2, new EKimRSA().Encript(null, null, 77).Count);
+
+            RsaHelper rsa = new RsaHelper();
+            foreach (int length in new[] { 300, 224 })
+            {
+                byte[] data = Enumerable.Range(0, length).Select(b => (byte)b).ToArray();
+                Assert.Equal(data, rsa.Decript(rsa.Encript(data)));
+            }
         }
 
         [Fact]
-        public void Serializers_RoundTrip_AndPureSerializerRefusesUnmarked()
+        public void Serializers_RoundTrip_AndRefuseUnmarkedOrForeignTypes()
         {
             KimRecord record = new KimRecord { KimPath = "p", VariantCode = 5, ExamDate = Day };
             Assert.Equal("p", BinarySerializeHelper.Deserialize<KimRecord>(BinarySerializeHelper.Serialize(record)).KimPath);
@@ -290,6 +301,10 @@ namespace Tests
             Assert.Throws<ApplicationException>(() => new typographyCypher().Serializer());
             Assert.Throws<ApplicationException>(() => PureSerializer.SaveFile(file, new typographyCypher()));
             Assert.Throws<ApplicationException>(() => PureSerializer.LoadFile<KimRecord>(file + ".none"));
+
+            PureSerializer.SaveFile(file, new Version(1, 2));
+            Assert.Throws<ApplicationException>(() => PureSerializer.LoadFile<object>(file));
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => BinarySerializeHelper.Deserialize<object>(BinarySerializeHelper.Serialize(new Version(1, 2))));
         }
     }
 }

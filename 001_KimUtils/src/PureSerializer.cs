@@ -57,7 +57,7 @@ namespace KimUtils
 			{
 				try
 				{
-					var formatter = new BinaryFormatter();
+					var formatter = new BinaryFormatter { Binder = new KimUtilsBinder(typeof(T)) };
 					mStream.Write(byteArray, 0, byteArray.Length);
 					mStream.Seek(0, SeekOrigin.Begin);
 					return (T)formatter.Deserialize(mStream);
@@ -113,7 +113,7 @@ namespace KimUtils
 				{
 					using (var zipStream = new GZipStream(fileStream, CompressionMode.Decompress))
 					{
-						var formatter = new BinaryFormatter();
+						var formatter = new BinaryFormatter { Binder = new KimUtilsBinder(typeof(T)) };
 						Object obj = formatter.Deserialize(zipStream);
 						zipStream.Close();
 						fileStream.Close();

@@ -52,8 +52,9 @@ namespace KimUtils.Aes
                 {
                     using (CryptoStream cryptoStream = new CryptoStream(memoryStream, symmetricAlgorithm.CreateDecryptor(AesKey.key, AesKey.iV), CryptoStreamMode.Read))
                     {
-                        rtrnData = new byte[data.Length];
-                        cryptoStream.Read(rtrnData, 0, data.Length);
+                        MemoryStream plainStream = new MemoryStream();
+                        cryptoStream.CopyTo(plainStream);
+                        rtrnData = plainStream.ToArray();
                     }
                 }
             }

@@ -32,8 +32,9 @@ namespace KimUtils.Rsa
                 Array.Copy(dataToEncrypt, bufferSize * i, buffer, 0, bufferSize);
                 Array.Copy(rsa.Encrypt(buffer, false), 0, outputBytes, keySize * i, keySize);
             }
-            Array.Copy(dataToEncrypt, bufferSize * i, buffer, 0, remain); //0..remain.length
-            Array.Copy(rsa.Encrypt(buffer, false), 0, outputBytes, keySize * i, keySize);
+            byte[] lastBuffer = new byte[remain];
+            Array.Copy(dataToEncrypt, bufferSize * i, lastBuffer, 0, remain); //0..remain.length
+            Array.Copy(rsa.Encrypt(lastBuffer, false), 0, outputBytes, keySize * i, keySize);
             return outputBytes;
         }
 
