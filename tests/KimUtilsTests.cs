@@ -25,7 +25,9 @@ namespace Tests
             "1;01;20260520;10001035;B4;;;;0101;50\n" +
             "1;01;20260520;10001004;B5;;;;0101;50\n" +
             "1;01;20260520;10001009;B6;;;;0101;77\n" +
-            "1;01;20260520\n";
+            "1;01;20260520\n" +
+            "1;01;2026-05-20;10001042;B7;;;;0101;77\n" +
+            "1;01;20260520;1000X004;B8;;;;0101;77\n";
 
         private static CsvList LoadBindings(out List<string> errors)
         {
@@ -53,10 +55,12 @@ namespace Tests
             CsvList csv = LoadBindings(out List<string> errors);
 
             Assert.Equal(4, csv.GetRecordsCount());
-            Assert.Equal(3, errors.Count);
+            Assert.Equal(5, errors.Count);
             Assert.Contains(errors, e => e.Contains("10001004") && e.Contains("дублируется"));
             Assert.Contains(errors, e => e.Contains("10001009") && e.Contains("контрольной суммы"));
             Assert.Contains(errors, e => e.Contains("(3 ожидалось 10)"));
+            Assert.Contains(errors, e => e.Contains("1000X004") && e.Contains("контрольной суммы"));
+            Assert.Contains(errors, e => e.Contains("2026-05-20") && e.Contains("Неверное значение полей"));
             Assert.Equal(new[] { 50, 77 }, csv.GetRegions());
             Assert.Equal(new[] { 101, 102 }, csv.GetVariantList(1, 77, Day));
             Assert.Equal(new[] { Day }, csv.GetDatesToSubjectList(1, 77));

@@ -62,7 +62,7 @@ namespace KimUtils.Csv
                 filesNames = new List<string>();
                 foreach (string directory in csvTree)
                 {
-                    filesNames.AddRange(Directory.GetFiles(directory).ToList().Where(r => r.Contains(file_Format)));
+                    filesNames.AddRange(Directory.GetFiles(directory).ToList().Where(r => r.EndsWith(file_Format, StringComparison.OrdinalIgnoreCase)));
                 }
 
                 if (filesNames.Count == 0) return new List<string> { "Не найдено ни одного CSV файла" };
@@ -99,7 +99,14 @@ namespace KimUtils.Csv
                                         }
                                         else
                                         {
-                                            records.Add(new Csv() { UnusedField0 = int.Parse(fields[0]), SubjectCode = int.Parse(fields[1]), ExamDate = DateTime.ParseExact(fields[2], exam_Date_Format, CultureInfo.InvariantCulture), KimNo = fields[3], BarCode = fields[4], VariantCode = int.Parse(fields[8]), RegionCode = int.Parse(fields[9]), });
+                                            try
+                                            {
+                                                records.Add(new Csv() { UnusedField0 = int.Parse(fields[0]), SubjectCode = int.Parse(fields[1]), ExamDate = DateTime.ParseExact(fields[2], exam_Date_Format, CultureInfo.InvariantCulture), KimNo = fields[3], BarCode = fields[4], VariantCode = int.Parse(fields[8]), RegionCode = int.Parse(fields[9]), });
+                                            }
+                                            catch (Exception eParse) when (eParse is FormatException || eParse is OverflowException)
+                                            {
+                                                rtrnmsglist.Add(string.Format("\r\nНеверное значение полей CSV файла\r\n{1}:\r\n{0}_{2}\r\n", counter, fileName, string.Join(this.separator, fields)));
+                                            }
                                         }
                                     }
                                     else
@@ -335,9 +342,13 @@ namespace KimUtils.Csv
         public bool CheckCRC(string kimNo)
         {
             int[] n = new int[8];
+            if (!int.TryParse(kimNo, out int number))
+            {
+                return false;
+            }
             for (int i = 0; i < n.Length; i++)
             {
-                n[i] = (int)Math.Truncate((int.Parse(kimNo) / Math.Pow(10, i)) % 10);
+                n[i] = (int)Math.Truncate((number / Math.Pow(10, i)) % 10);
             }
             int sum = n[2] + n[4] + n[6] + 3 * (n[1] + n[3] + n[5] + n[7]);
 
