@@ -109,7 +109,8 @@ namespace Tests
             string folder = Files.NewFolder();
             Files.Write(folder, "order.xml", Order(6,
                 "<Set Number=\"10001004\" Variant=\"101\"><Blank NumInSet=\"2\" Number=\"b2\"/><Blank NumInSet=\"1\" Number=\"b1\"/></Set>" +
-                "<Set Number=\"10001009\" Variant=\"102\"/>"));
+                "<Set Number=\"10001009\" Variant=\"102\"/><Set Number=\"\" Variant=\"102\"/>").Replace("</ExamTechnologyCode>",
+                "<Exam SubjectCode=\"2\" ExamDate=\"2026.05.20\"><regions><region code=\"77\"><Set Number=\"10001035\" Variant=\"201\"/></region></regions></Exam></ExamTechnologyCode>"));
             Files.Write(folder, "sub/other.xml", Order(9, ""));
             typographyCypher orders = new typographyCypher();
 
@@ -117,6 +118,7 @@ namespace Tests
 
             Assert.Equal(2, orders.GetRecordsCount());
             Assert.Contains("Ошибка неверный номер КИМ: 10001009", errors);
+            Assert.Contains("Ошибка неверный номер КИМ: ", errors);
             Assert.Contains("Неизвестный TestTypeCode", errors);
             KimToVariant kim = Assert.Single(orders.GetKimToVariant(101, 77));
             Assert.Equal("10001004", kim.KimNo);
@@ -127,11 +129,16 @@ namespace Tests
             Assert.Equal(new[] { 1 }, orders.GetSubjectsList(new List<int> { 102 }));
             Assert.Equal(string.Empty, orders.GetAnyForDateSubjectVariant(Day, 1, 101));
             Assert.Contains("999", orders.GetAnyForDateSubjectVariant(Day, 1, 999));
+            Assert.Contains("201", orders.GetAnyForDateSubjectVariant(Day, 1, 201));
             Assert.Equal(new[] { 6, 9 }, orders.GetTestType().OrderBy(t => t));
 
             string saved = Path.Combine(folder, "saved.order");
             orders.Save(saved);
             Assert.Equal(orders.Order.TestTypeCode, XmlSerializeHelper.Deserialize<Order>(saved).TestTypeCode);
+            string second = Files.NewFolder();
+            Files.Write(second, "order.xml", Order(6, ""));
+            string broken = Files.Write(second, "sub/broken.xml", "<Order");
+            Assert.Equal(new[] { "Ошибка чтения файла " + broken }, new typographyCypher().Load(second));
         }
 
         [Fact]

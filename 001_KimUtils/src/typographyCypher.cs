@@ -80,6 +80,7 @@ namespace KimUtils
 				}
 				catch (Exception)
 				{
+					this.Order = null;
 				}
 			}
 			return this.Order;
@@ -104,7 +105,7 @@ namespace KimUtils
 			filesNames = new List<String>();
 			foreach (String subDirsPath in subDirsTree)
 			{
-				filesNames.AddRange(Directory.GetFiles(subDirsPath).Where(r => r.Contains(file_Format)).ToList());
+				filesNames.AddRange(Directory.GetFiles(subDirsPath).Where(r => r.EndsWith(file_Format, StringComparison.OrdinalIgnoreCase)).ToList());
 			}
 			if (filesNames.Count == 0)
 			{
@@ -118,7 +119,12 @@ namespace KimUtils
 				{
 					return new List<string>() { string.Format("Файл {0} не найденн", fileName) };
 				}
-				OrderList.Add(LoadOrder(fileName));
+				Order order = LoadOrder(fileName);
+				if (order == null)
+				{
+					return new List<string>() { string.Format("Ошибка чтения файла {0}", fileName) };
+				}
+				OrderList.Add(order);
 			}
 			err = CheckKimNombers();
 			return err;
@@ -300,7 +306,7 @@ namespace KimUtils
 					if (examL.Count > 0)
 					{
 						examsL.AddRange(examL);
-						foreach (Exam exam in examTechnologyCode.exam)
+						foreach (Exam exam in examL)
 						{
 							foreach (region reg in exam.regions)
 							{
@@ -410,9 +416,13 @@ namespace KimUtils
 		{
 			const int Weigth = 3;
 			int[] voidWord = new int[8];
+			if (!int.TryParse(kimNo, out int number))
+			{
+				return false;
+			}
 			for (int i = 0; i < voidWord.Length; i++)
 			{
-				voidWord[i] = (int)Math.Truncate((int.Parse(kimNo) / Math.Pow(10, i)) % 10);
+				voidWord[i] = (int)Math.Truncate((number / Math.Pow(10, i)) % 10);
 			}
 			// А.Вычисляется сумма
 			int summ = voidWord[2] + voidWord[4] + voidWord[6] + Weigth * (voidWord[1] + voidWord[3] + voidWord[5] + voidWord[7]);
