@@ -9,7 +9,7 @@ namespace Tests
         public const string PaperXml =
             "<Variant SubjectCode=\"1\" VariantCode=\"101\" ExamDate=\"2026.05.20\">" +
             "<Task Number=\"1\" Label=\"Reading\" Type=\"simple\">" +
-            "<Preparation Number=\"1\" PDFPageNumber=\"2\" WavFile=\"prep1.wav\" Duration=\"2\">" +
+            "<Preparation Number=\"1\" PDFPageNumber=\"2\" WavFile=\"prep1.wav\" Duration=\"1.5\">" +
             "<Answer Number=\"1\" PDFPageNumber=\"3\" WavFile=\"ans1.wav\" Duration=\"3\" />" +
             "</Preparation></Task></Variant>";
 

@@ -168,6 +168,12 @@ namespace Tests
                 Directory.GetFiles(used).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal));
             Assert.Equal(3, kim.CheckKimFiles().Count);
             Assert.Single(kim.Load(Path.Combine(folder, "none.xml")));
+
+            string shared = Files.Paper(Files.NewFolder());
+            File.WriteAllText(shared, Files.PaperXml.Replace("ans1.wav", "prep1.wav"));
+            kim.Load(shared);
+            Assert.Empty(kim.ReplaceKim(used + "2"));
+            Assert.False(File.Exists(shared));
         }
 
         [Fact]
@@ -198,6 +204,7 @@ namespace Tests
             Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(variant.PdfFile));
             Assert.Equal("answer", System.Text.Encoding.ASCII.GetString(variant.Tasks[0].Preparations[0].Answers[0].AudioFile));
             Assert.Equal("prep", System.Text.Encoding.ASCII.GetString(variant.Tasks[0].Preparations[0].AudioFile));
+            Assert.Equal(1500, variant.Tasks[0].Preparations[0].Duration);
 
             ekim.Variant.Add(new KimUtils.eKim.Variant { VariantCode = 102 });
             Assert.Equal("101, 102", ekim.ToString());
@@ -258,6 +265,7 @@ namespace Tests
             EKimAES pack = new EKimAES();
             Assert.Equal(3, pack.Encript(null, null, 0, "S").Count);
             Assert.Single(pack.Encript(new EKim(), new CsvList(), 93, "S"));
+            Assert.Equal(new[] { "Нет вариантов для КИМ" }, pack.Encript(Electronic(out _), new CsvList(), 77, "S"));
             EKim none = null;
             Assert.Single(pack.Decrypt(ref none));
 

@@ -79,7 +79,7 @@ namespace KimUtils
 						ekim.Tasks[nextTask].Preparations.Add(new eKim.Preparation
 						{
 							Number = preparation.Number,
-							Duration = (int)preparation.Duration.TotalMinutes * 1000,
+							Duration = (int)Math.Round(preparation.Duration.TotalMinutes * 1000),
 							PDFPageNumber = preparation.PDFPageNumber
 						});
 
@@ -102,7 +102,7 @@ namespace KimUtils
 							ekim.Tasks[nextTask].Preparations[nextPreparation].Answers.Add(new eKim.Answer
 							{
 								Number = answer.Number,
-								Duration = (int)answer.Duration.TotalMinutes * 1000,
+								Duration = (int)Math.Round(answer.Duration.TotalMinutes * 1000),
 								PDFPageNumber = answer.PDFPageNumber
 							});
 							// Next answer - последний добавленный вариант ответа

@@ -137,7 +137,7 @@ namespace KimUtils.Aes
                 tmpKimToVariant.AddRange(csv.GetKimToVariant(variantCode, region));
             }
 
-            if (tmpKimToVariant != null)
+            if (tmpKimToVariant.Count > 0)
             {
                 kimAes = new KimAES()
                 {

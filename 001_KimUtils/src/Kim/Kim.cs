@@ -2,6 +2,7 @@ using KimUtils.Kim.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 using KimUtils.Kim;
 
@@ -71,7 +72,7 @@ namespace KimUtils.Kim
             {
                 Directory.CreateDirectory(targetPath);
             }
-            List<string> fileList = GetKimFileList();
+            List<string> fileList = GetKimFileList().Distinct().ToList();
             foreach (string s in fileList)
             {
                 string Path = System.IO.Path.GetDirectoryName(sourcePath) + "\\" + s;

@@ -162,13 +162,11 @@ namespace KimUtils.Kim
                 kimTree.Clear();
                 kimFiles.Clear();
                 DirectoryRecursionScan(path);
-                kimFiles.AddRange(Directory.GetFiles(path).Where(r => r.Contains(file_Format.ToUpper()) ||
-                        r.Contains(file_Format.ToLower())).ToList());
+                kimFiles.AddRange(Directory.GetFiles(path).Where(r => r.EndsWith(file_Format, StringComparison.OrdinalIgnoreCase)).ToList());
 
                 foreach (String s in kimTree)
                 {
-                    kimFiles.AddRange(Directory.GetFiles(s).Where(r => r.Contains(file_Format.ToUpper()) ||
-                        r.Contains(file_Format.ToLower())).ToList());
+                    kimFiles.AddRange(Directory.GetFiles(s).Where(r => r.EndsWith(file_Format, StringComparison.OrdinalIgnoreCase)).ToList());
                 }
 
                 if (kimFiles.Count == 0)
