@@ -20,7 +20,7 @@ namespace KimUtils
 			{
 				using (FileStream fs = File.OpenRead(filePath))
 				{
-					return new MemoryStream(new BinaryReader(fs).ReadBytes((int)fs.Length)).ToArray();
+					return new BinaryReader(fs).ReadBytes((int)fs.Length);
 				}
 			}
 			catch (Exception ex)
@@ -44,11 +44,9 @@ namespace KimUtils
 		/// <returns></returns>
 		public static List<string> convertToEKim(Kim.Kim kim, ref eKim.Variant ekim, string path)
 		{
-			string kimPath = path;
-
 			// Поиск и проверка файла с описанием варианта экзамена
 			int variantCode = kim.Variant.VariantCode;
-			string filePath = Path.Combine(kimPath, variantCode.ToString() + ".pdf");
+			string filePath = Path.Combine(path, variantCode.ToString() + ".pdf");
 			if (!File.Exists(filePath))
 			{
 				return new List<string>() { string.Format("Файл {0} не найден", filePath) };
@@ -71,21 +69,21 @@ namespace KimUtils
 						Number = task.Number
 					});
 
-					// Next task - последняя добавленная задача
-					int nextTask = ekim.Tasks.Count - 1;
+					// Последняя добавленная задача
+					int lastTask = ekim.Tasks.Count - 1;
 					foreach (Kim.Preparation preparation in task.Preparations)
 					{
-						// Добавление подготовки задачи к списку - Creating
-						ekim.Tasks[nextTask].Preparations.Add(new eKim.Preparation
+						// Добавление подготовки задачи к списку
+						ekim.Tasks[lastTask].Preparations.Add(new eKim.Preparation
 						{
 							Number = preparation.Number,
 							Duration = (int)Math.Round(preparation.Duration.TotalMinutes * 1000),
 							PDFPageNumber = preparation.PDFPageNumber
 						});
 
-						// Next preparation - последняя добавленная подготовка
+						// Последняя добавленная подготовка
 
-						int nextPreparation = ekim.Tasks[nextTask].Preparations.Count - 1;
+						int lastPreparation = ekim.Tasks[lastTask].Preparations.Count - 1;
 						if (preparation.WavFile != null)
 						{
 							string filePathPre = Path.Combine(path, preparation.WavFile);
@@ -93,20 +91,20 @@ namespace KimUtils
 							{
 								return new List<string>() { string.Format("Файл {0} не найден", filePathPre) };
 							}
-							ekim.Tasks[nextTask].Preparations[nextPreparation].AudioFile = FileToByteArray(filePathPre);
+							ekim.Tasks[lastTask].Preparations[lastPreparation].AudioFile = FileToByteArray(filePathPre);
 						}
 
 						foreach (Kim.Answer answer in preparation.Answers)
 						{
 							// Добавление варианта ответа к списку
-							ekim.Tasks[nextTask].Preparations[nextPreparation].Answers.Add(new eKim.Answer
+							ekim.Tasks[lastTask].Preparations[lastPreparation].Answers.Add(new eKim.Answer
 							{
 								Number = answer.Number,
 								Duration = (int)Math.Round(answer.Duration.TotalMinutes * 1000),
 								PDFPageNumber = answer.PDFPageNumber
 							});
-							// Next answer - последний добавленный вариант ответа
-							int nextAnswer = ekim.Tasks[nextTask].Preparations[nextPreparation].Answers.Count - 1;
+							// Последний добавленный вариант ответа
+							int lastAnswer = ekim.Tasks[lastTask].Preparations[lastPreparation].Answers.Count - 1;
 
 							if (answer.WavFile != null)
 							{
@@ -115,7 +113,7 @@ namespace KimUtils
 								{
 									return new List<string>() { string.Format("Файл {0} не найден", filePathAnswer) };
 								}
-								ekim.Tasks[nextTask].Preparations[nextPreparation].Answers[nextAnswer].AudioFile = FileToByteArray(filePathAnswer);
+								ekim.Tasks[lastTask].Preparations[lastPreparation].Answers[lastAnswer].AudioFile = FileToByteArray(filePathAnswer);
 							}
 						}
 					}

@@ -45,7 +45,7 @@ namespace KimUtils.Aes
         public byte[] Decrypt<T>(byte[] data)
             where T : SymmetricAlgorithm, new()
         {
-            byte[] rtrnData = new byte[data.Length];
+            byte[] rtrnData;
             using (T symmetricAlgorithm = new T())
             {
                 using (MemoryStream memoryStream = new MemoryStream(data))

@@ -37,10 +37,7 @@ namespace KimUtils.Aes
 
         public override string ToString()
         {
-            string rtmrstr = string.Empty;
-
-
-            return rtmrstr;
+            return string.Empty;
         }
         public List<string> Save(string path)
         {
@@ -110,25 +107,25 @@ namespace KimUtils.Aes
 
         public List<string> Encript(IeKim eKim, IVariableEncriptionInformation csv, int region, string subject)
         {
-            List<string> rtmrstrlist = new List<string>();
+            List<string> rtrnmsglist = new List<string>();
             if (eKim == null)
             {
-                rtmrstrlist.Add("Не верный параметр eKim");
+                rtrnmsglist.Add("Не верный параметр eKim");
             }
 
             if (csv == null)
             {
-                rtmrstrlist.Add("Не верный параметр CSV");
+                rtrnmsglist.Add("Не верный параметр CSV");
             }
 
             if (region < 1 || region > 92)
             {
-                rtmrstrlist.Add("Не верное значение параметра region, значение должно быть в деапазоне от 1 до 92");
+                rtrnmsglist.Add("Не верное значение параметра region, значение должно быть в деапазоне от 1 до 92");
             }
 
-            if (rtmrstrlist.Count > 0)
+            if (rtrnmsglist.Count > 0)
             {
-                return rtmrstrlist;
+                return rtrnmsglist;
             }
 
             List<KimToVariant> tmpKimToVariant = new List<KimToVariant>();
@@ -161,10 +158,10 @@ namespace KimUtils.Aes
             }
             else
             {
-                rtmrstrlist.Add("Нет вариантов для КИМ");
+                rtrnmsglist.Add("Нет вариантов для КИМ");
             }
 
-            return rtmrstrlist;
+            return rtrnmsglist;
         }
 
         public List<string> Decrypt(ref EKim kim)
