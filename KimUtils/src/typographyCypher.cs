@@ -147,9 +147,9 @@ namespace KimUtils
 
 		private void DirectoryRecursionScan(String path)
 		{
-			List<string> testDirs = Directory.GetDirectories(path).ToList();
-			subDirsTree.AddRange(testDirs);
-			foreach (String nextPath in testDirs)
+			List<string> childDirs = Directory.GetDirectories(path).ToList();
+			subDirsTree.AddRange(childDirs);
+			foreach (String nextPath in childDirs)
 			{
 				DirectoryRecursionScan(nextPath);
 			}
@@ -183,7 +183,7 @@ namespace KimUtils
 
 		public List<int> GetSubjectsList(List<int> variant)
 		{
-			List<int> files = new List<int>();
+			List<int> subjects = new List<int>();
 			foreach (Order order in OrderList)
 			{
 				foreach (ExamTechnologyCode examTechnologyCode in order.examTechnologyCode)
@@ -196,9 +196,9 @@ namespace KimUtils
 							{
 								if (variant.Contains(set.Variant))
 								{
-									if (!files.Contains(exam.SubjectCode))
+									if (!subjects.Contains(exam.SubjectCode))
 									{
-										files.Add(exam.SubjectCode);
+										subjects.Add(exam.SubjectCode);
 									}
 								}
 							}
@@ -206,7 +206,7 @@ namespace KimUtils
 					}
 				}
 			}
-			return files;
+			return subjects;
 		}
 
 		public List<int> GetVariantList(int subject, int region, DateTime date)
@@ -302,7 +302,7 @@ namespace KimUtils
 			{
 				foreach (ExamTechnologyCode examTechnologyCode in order.examTechnologyCode)
 				{
-					List<Exam> examL = examTechnologyCode.exam.Where(r => string.Compare(r.ExamDate, examDate.ToString("yyyy.MM.dd")) == 0 && r.SubjectCode == subjectCode).ToList();
+					List<Exam> examL = examTechnologyCode.exam.Where(r => string.Compare(r.ExamDate, examDate.ToString(exam_Date_Format)) == 0 && r.SubjectCode == subjectCode).ToList();
 					if (examL.Count > 0)
 					{
 						examsL.AddRange(examL);
@@ -320,7 +320,7 @@ namespace KimUtils
 					}
 					else
 					{
-						examByDateL.AddRange(examTechnologyCode.exam.Where(r => string.Compare(r.ExamDate, examDate.ToString("yyyy.MM.dd")) == 0).ToList());
+						examByDateL.AddRange(examTechnologyCode.exam.Where(r => string.Compare(r.ExamDate, examDate.ToString(exam_Date_Format)) == 0).ToList());
 						examBySubjectL.AddRange(examTechnologyCode.exam.Where(r => r.SubjectCode == subjectCode).ToList());
 					}
 				}
@@ -393,10 +393,10 @@ namespace KimUtils
 			List<Int32> testTypeList = new List<int>();
 			foreach (Order order in this.OrderList)
 			{
-				Int32 tst = order.TestTypeCode;
-				if (!testTypeList.Contains(tst))
+				Int32 testType = order.TestTypeCode;
+				if (!testTypeList.Contains(testType))
 				{
-					testTypeList.Add(tst);
+					testTypeList.Add(testType);
 				}
 			}
 			return testTypeList;
@@ -414,23 +414,23 @@ namespace KimUtils
 		/// <returns>Returns true if the check digit of the number is correct.</returns>
 		public bool CheckCRC(string kimNo)
 		{
-			const int Weigth = 3;
-			int[] voidWord = new int[8];
+			const int Weight = 3;
+			int[] digits = new int[8];
 			if (!int.TryParse(kimNo, out int number))
 			{
 				return false;
 			}
-			for (int i = 0; i < voidWord.Length; i++)
+			for (int i = 0; i < digits.Length; i++)
 			{
-				voidWord[i] = (int)Math.Truncate((number / Math.Pow(10, i)) % 10);
+				digits[i] = (int)Math.Truncate((number / Math.Pow(10, i)) % 10);
 			}
-			// А.Вычисляется сумма
-			int summ = voidWord[2] + voidWord[4] + voidWord[6] + Weigth * (voidWord[1] + voidWord[3] + voidWord[5] + voidWord[7]);
-			int rest = summ;
+			// Вычисляется сумма
+			int sum = digits[2] + digits[4] + digits[6] + Weight * (digits[1] + digits[3] + digits[5] + digits[7]);
+			int rest = sum;
 			for (; (rest % 10) > 0; rest++)
 			{
 			}
-			return voidWord[0] == (rest - summ); // Сравнениме контольного числа с проверяемым
+			return digits[0] == (rest - sum); // Сравнениме контольного числа с проверяемым
 		}
 
 		#endregion Public Methods

@@ -53,10 +53,10 @@ namespace KimUtils.Kim
             List<string> fileList = GetKimFileList();
             foreach (string s in fileList)
             {
-                string Path = System.IO.Path.GetDirectoryName(sourcePath) + "\\" + s;
-                if (!File.Exists(Path))
+                string filePath = System.IO.Path.GetDirectoryName(sourcePath) + "\\" + s;
+                if (!File.Exists(filePath))
                 {
-                    result.Add($"Не хватает файла: {Path}");
+                    result.Add($"Не хватает файла: {filePath}");
                 }
             }
             return result;
@@ -75,18 +75,18 @@ namespace KimUtils.Kim
             List<string> fileList = GetKimFileList().Distinct().ToList();
             foreach (string s in fileList)
             {
-                string Path = System.IO.Path.GetDirectoryName(sourcePath) + "\\" + s;
-                if (!File.Exists(Path))
+                string filePath = System.IO.Path.GetDirectoryName(sourcePath) + "\\" + s;
+                if (!File.Exists(filePath))
                 {
-                    return new List<string> { $"Файл {Path} не найден." };
+                    return new List<string> { $"Файл {filePath} не найден." };
                 }
                 try
                 {
-                    File.Move(Path, targetPath + "\\" + s);
+                    File.Move(filePath, targetPath + "\\" + s);
                 }
                 catch (Exception e)
                 {
-                    return new List<string> { Path + "\r\n" + e.Message };
+                    return new List<string> { filePath + "\r\n" + e.Message };
                 }
             }
             try

@@ -23,11 +23,11 @@ namespace KimUtils.Rsa
             int keySize = rsa.KeySize / 8;
             int bufferSize = keySize - 32;
 
-            int chankCount = dataToEncrypt.Length / bufferSize;
-            byte[] outputBytes = new byte[keySize * (chankCount + 1)];
+            int chunkCount = dataToEncrypt.Length / bufferSize;
+            byte[] outputBytes = new byte[keySize * (chunkCount + 1)];
             byte[] buffer = new byte[bufferSize];
-            int remain = dataToEncrypt.Length - (chankCount) * bufferSize;
-            for (i = 0; i < chankCount; i++)
+            int remain = dataToEncrypt.Length - (chunkCount) * bufferSize;
+            for (i = 0; i < chunkCount; i++)
             {
                 Array.Copy(dataToEncrypt, bufferSize * i, buffer, 0, bufferSize);
                 Array.Copy(rsa.Encrypt(buffer, false), 0, outputBytes, keySize * i, keySize);
@@ -46,16 +46,16 @@ namespace KimUtils.Rsa
             try
             {
                 Array.Copy(dataToDecrypt, buffer,keySize);
-                byte[] barr = rsa.Decrypt(buffer, false);
-                Array.Copy(barr, outputBytes, barr.Length);
+                byte[] decryptedBlock = rsa.Decrypt(buffer, false);
+                Array.Copy(decryptedBlock, outputBytes, decryptedBlock.Length);
 
-                int start = barr.Length;
+                int start = decryptedBlock.Length;
                 for (int i=1;i<=dataToDecrypt.Length/keySize -1;i++)
                 {
                     Array.Copy(dataToDecrypt, keySize*i, buffer, 0,  keySize);
-                    barr = rsa.Decrypt(buffer, false);
-                    Array.Copy(barr, 0,outputBytes, start, barr.Length);
-                    start += barr.Length;
+                    decryptedBlock = rsa.Decrypt(buffer, false);
+                    Array.Copy(decryptedBlock, 0,outputBytes, start, decryptedBlock.Length);
+                    start += decryptedBlock.Length;
                 }
                 byte[] result = new byte[start];
                 Array.Copy(outputBytes, result, start);

@@ -61,7 +61,7 @@ namespace RecordStation.Classes.Manager
         {
             set
             {
-                _onEmergencyStop += (rho) =>
+                _onEmergencyStop += (msg) =>
                 {
                     value();
                 };
